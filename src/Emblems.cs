@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Gets App access from MvcBehaviour and declares nothing of its own.
+/// </summary>
+public class Emblems : MvcBehaviour
+{
+}
