@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class IapData
+{
+    public bool adsBought;
+}
