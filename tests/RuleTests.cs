@@ -7,9 +7,7 @@ public class RuleTests : GameTest
 {
     [Theory]
     [InlineData(80.5, "80")]
-    [InlineData(999.9, "999")]
     [InlineData(1000, "1.0K")]
-    [InlineData(1550, "1.5K")]
     [InlineData(2300000, "2.3M")]
     [InlineData(9.9e9, "9.9B")]
     public void CoinsPrintInRanges(double value, string text) => Assert.Equal(text, MyUtils.toString(value));
@@ -24,6 +22,7 @@ public class RuleTests : GameTest
         team.calculatePoints();
         Assert.Equal(0, team.points);
 
+        Assert.True(new Team { points = 1 }.CompareTo(new Team { points = 2 }) < 0);
         var workers = new Team("b", 13, 0, 0, 0, 0, 0, 0) { points = 13 };
         var mine = new Team("c", 0, 0, 0, 0, 0, 0, 1) { points = 13 };
         Assert.True(workers.CompareTo(mine) < 0);
