@@ -32,10 +32,7 @@ public static class Host
     }
 
     static IEnumerable<GameObject> Live() =>
-        Engine.Roots().SelectMany(Tree).Where(g => g.activeInHierarchy);
-
-    static IEnumerable<GameObject> Tree(GameObject go) =>
-        new[] { go }.Concat(Enumerable.Range(0, go.transform.childCount).SelectMany(i => Tree(go.transform.GetChild(i).gameObject)));
+        Engine.Roots().SelectMany(Engine.Tree).Where(g => g.activeInHierarchy);
 
     static T Named<T>(string name, int index = 0) where T : Component =>
         Live().Where(g => g.name == name).Select(g => g.GetComponent<T>()).Where(c => c != null).ElementAtOrDefault(index);

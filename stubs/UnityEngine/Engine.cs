@@ -44,7 +44,8 @@ namespace UnityEngine
             return go;
         }
 
-        static IEnumerable<GameObject> Tree(GameObject go) =>
+        /// <summary>An object and all below it, parents first.</summary>
+        public static IEnumerable<GameObject> Tree(GameObject go) =>
             new[] { go }.Concat(go.transform.children.ToList().SelectMany(c => Tree(c.gameObject)));
 
         internal static GameObject Clone(GameObject original, Vector3? position)

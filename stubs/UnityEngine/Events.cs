@@ -21,7 +21,10 @@ namespace UnityEngine.Events
 
         public void RemoveAllListeners() => listeners.Clear();
 
-        public void Invoke() => listeners.ToArray().ForEach(l => l());
+        public void Invoke()
+        {
+            foreach (UnityAction listener in listeners.ToArray()) listener();
+        }
     }
 
     public class UnityEvent<T0> : UnityEventBase
@@ -34,14 +37,9 @@ namespace UnityEngine.Events
 
         public void RemoveAllListeners() => listeners.Clear();
 
-        public void Invoke(T0 arg0) => listeners.ToArray().ForEach(l => l(arg0));
-    }
-
-    static class ArrayExtensions
-    {
-        public static void ForEach<T>(this T[] items, System.Action<T> action)
+        public void Invoke(T0 arg0)
         {
-            foreach (T item in items) action(item);
+            foreach (UnityAction<T0> listener in listeners.ToArray()) listener(arg0);
         }
     }
 }
