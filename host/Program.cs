@@ -67,8 +67,7 @@ public static class Host
                     else toggle.isOn = !toggle.isOn;
                     break;
                 case "wait":
-                    float fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 30;
-                    int frames = (int)Math.Ceiling(double.Parse(name, CultureInfo.InvariantCulture) * fps - 1e-6);
+                    int frames = (int)Math.Ceiling(double.Parse(name, CultureInfo.InvariantCulture) * Engine.frameRate - 1e-6);
                     for (int i = 0; i < frames; i++)
                         Engine.Frame();
                     break;

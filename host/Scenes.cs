@@ -57,9 +57,6 @@ public static class Scenes
         return image;
     }
 
-    static Sprite Sprite(string sheet, string name) =>
-        Resources.LoadAll<Sprite>("_SHEETS/" + sheet).First(s => s.name == name);
-
     static void Camera() => Go("Main Camera").AddComponent<Camera>();
 
     static GameObject Panel(string name)
@@ -122,7 +119,7 @@ public static class Scenes
         for (int i = 100; i < 106; i++)
         {
             GameObject emblem = Go("Emblem" + i, emblems);
-            emblem.AddComponent<Image>().sprite = Sprite("User Flags", "" + i);
+            emblem.AddComponent<Image>().sprite = FMSpriteManager.instance.getSprite(SheetType.USER_FLAGS, "" + i);
             emblem.AddComponent<Toggle>().isOn = i == 100;
             emblem.AddComponent<EmblemUnit>();
         }
@@ -220,7 +217,7 @@ public static class Scenes
     {
         GameObject go = Go("SceneView", views);
         Button pause = Btn("Pause", go);
-        Img("Image", pause.gameObject, Sprite("Generic", "pause"));
+        Img("Image", pause.gameObject, FMSpriteManager.instance.getSprite(SheetType.GENERIC, "pause"));
         GameObject units = Go("Units", go);
         units.SetActive(false);
         army = Go("Army", units);

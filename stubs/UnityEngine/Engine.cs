@@ -25,6 +25,9 @@ namespace UnityEngine
 
         public static IEnumerable<GameObject> Roots() => objects.Where(g => g.transform.parent is null).ToList();
 
+        /// <summary>Frames a second: Application.targetFrameRate, 30 where unset.</summary>
+        public static float frameRate => Application.targetFrameRate > 0 ? Application.targetFrameRate : 30f;
+
         internal static void RequestScene(string name) => pendingScene = name;
 
         internal static void Register(GameObject go)
@@ -61,7 +64,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
-            var go = new GameObject(source.name, true);
+            var go = new GameObject(source.name, false);
             map[source] = go;
             go.activeSelf = source.activeSelf;
             foreach (Component c in source.components)
@@ -201,7 +204,7 @@ namespace UnityEngine
         public static void Frame()
         {
             frameCount++;
-            Time.deltaTime = Time.timeScale / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30f);
+            Time.deltaTime = Time.timeScale / frameRate;
             time += Time.deltaTime;
             List<MonoBehaviour> running = Running();
             foreach (MonoBehaviour m in running)
@@ -248,7 +251,7 @@ namespace UnityEngine
 
         static void DestroyNow(GameObject go)
         {
-            if (go is null || go.destroyed) return;
+            if (go.destroyed) return;
             if (go.activeInHierarchy) Deactivate(go);
             foreach (GameObject g in Tree(go))
             {

@@ -65,14 +65,15 @@ namespace UnityEngine
 
         public GameObject(string name) : this(name, true)
         {
-            rect = AddComponent<RectTransform>();
         }
 
-        internal GameObject(string name, bool register)
+        /// <summary>A copy is made without a transform: it takes the copied one.</summary>
+        internal GameObject(string name, bool withTransform)
         {
             this.name = name;
             activeSelf = true;
-            if (register) Engine.Register(this);
+            Engine.Register(this);
+            if (withTransform) rect = AddComponent<RectTransform>();
         }
 
         public bool activeSelf { get; internal set; }
