@@ -71,7 +71,7 @@ public class Rain : MonoBehaviour
     void rain()
     {
         GameObject coin = Instantiate(coinPrefab, Vector3.zero, Quaternion.identity);
-        coin.gameObject.GetComponent<Rigidbody2D>().AddTorque(Time.deltaTime * Random.Range(-5f, 5f));
+        coin.gameObject.GetComponent<Rigidbody2D>().AddTorque((1f / 30f) * Random.Range(-5f, 5f));
         coin.gameObject.GetComponent<Rigidbody2D>().gravityScale = 0.1f;
         coin.gameObject.transform.SetParent(spawnerPanel.transform);
         // Random.Range(0, 2) on ints gives 0 or 1, so the x scale is -1 or 1, a random horizontal
@@ -83,7 +83,7 @@ public class Rain : MonoBehaviour
         // Alpha runs from 0.20 to 0.99, since the upper int bound is excluded.
         coin.gameObject.GetComponent<Image>().color = new Color(1f, 1f, 1f, Random.Range(20, 100) / 100f);
         GameObject coin2 = Instantiate(coinPrefab2, Vector3.zero, Quaternion.identity);
-        coin2.gameObject.GetComponent<Rigidbody2D>().AddTorque(Time.deltaTime * Random.Range(-5f, 5f));
+        coin2.gameObject.GetComponent<Rigidbody2D>().AddTorque((1f / 30f) * Random.Range(-5f, 5f));
         coin2.gameObject.GetComponent<Rigidbody2D>().gravityScale = 0.1f;
         coin2.gameObject.transform.Rotate(0, 0, Random.Range(-36, 36) * 10);
         coin2.gameObject.transform.SetParent(spawnerPanel.transform);

@@ -13,8 +13,8 @@ public class SceneController : MvcBehaviour
 
     private void Awake()
     {
-        // Income per frame below is found by dividing by 30, so it matches real income only while
-        // the game really runs at 30 fps.
+        // Income per frame below follows the frame's real length, so it matches real income at any
+        // frame rate.
         Application.targetFrameRate = 30;
         QualitySettings.vSyncCount = 2;
     }
@@ -91,7 +91,7 @@ public class SceneController : MvcBehaviour
         }
         // At 30 fps, 60 coins/s gives 2 per frame. The float cast loses precision on very large
         // rates.
-        coinsPerFrame = (float)(DataManager.instance.data.coinsPerSecond / 30d);
+        coinsPerFrame = (float)(DataManager.instance.data.coinsPerSecond * Time.deltaTime);
         SubUpdate();
     }
 

@@ -76,9 +76,9 @@ public class SceneView : MvcBehaviour
         {
             return;
         }
-        // The slider moves by one thirtieth of a second each call. It counts game time only when
-        // calls come at 30 a second, and taps add extra calls.
-        currentLevelSlider.value += 1f / 30f;
+        // The slider moves by the last frame's length each call, so it counts game time at any
+        // frame rate; taps add extra calls.
+        currentLevelSlider.value += Time.deltaTime;
         totalCoinsText.text = MyUtils.toString(DataManager.instance.data.totalCoins);
         int time = (int)(currentLevelSlider.maxValue - currentLevelSlider.value);
         if (time > 60)

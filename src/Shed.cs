@@ -30,18 +30,18 @@ public class Shed : MvcBehaviour
             return;
         }
         GameObject coin = Instantiate(bigCoinPrefab1, Vector3.zero, Quaternion.identity);
-        // Multiplying by deltaTime ties the throw strength to frame time, so slower frames throw
-        // coins harder.
-        float force1 = Time.deltaTime * Random.Range(-1000F, 1300F);
-        float force2 = Time.deltaTime * Random.Range(500, 1500F);
+        // Scaled by one frame at the 30 fps the game asks for, so the throw strength does not
+        // follow the length of the frame the tap came in.
+        float force1 = (1f / 30f) * Random.Range(-1000F, 1300F);
+        float force2 = (1f / 30f) * Random.Range(500, 1500F);
         coin.gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(force1, force2));
         coin.gameObject.transform.SetParent(bigCoinCanvas.transform);
         coin.gameObject.GetComponent<RectTransform>().localScale = new Vector3((Random.Range(0, 2) * 2 - 1), 1f, 1f);
         coin.gameObject.transform.position = originalBigCoin1.transform.position;
         coin.gameObject.GetComponent<UnityEngine.UI.Image>().color = new Color(1f, 1f, 1f, Random.Range(20, 100) / 100f);
         GameObject coin2 = Instantiate(bigCoinPrefab2, Vector3.zero, Quaternion.identity);
-        float force3 = Time.deltaTime * Random.Range(-1000F, 1300F);
-        float force4 = Time.deltaTime * Random.Range(500, 1500F);
+        float force3 = (1f / 30f) * Random.Range(-1000F, 1300F);
+        float force4 = (1f / 30f) * Random.Range(500, 1500F);
         coin2.gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(force3, force4));
         coin2.gameObject.transform.Rotate(0, 0, Random.Range(-36, 36) * 10);
         coin2.gameObject.transform.SetParent(bigCoinCanvas.transform);

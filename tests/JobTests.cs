@@ -128,6 +128,9 @@ public class JobTests : GameTest
         Assert.Contains("image play", Host.Look());
         Do("click Pause", "wait 1");
         Assert.Equal(3, data.totalCoins, 1);
+        Application.targetFrameRate = 60;
+        Do("wait 1");
+        Assert.Equal((6d, 2d), (System.Math.Round(data.totalCoins, 1), System.Math.Round(App().view.sceneView.currentLevelSlider.value, 1)));
     }
 
     static MvcApplication App() => Object.FindObjectOfType<MvcApplication>();
