@@ -33,29 +33,29 @@ public class Team:IComparable <Team>
 	/// Arguments map by position onto the seven counts, the first to worker0 and the last to
 	/// mine13.
 	/// </summary>
-	public Team(string emblem, int armySquad, int armyTank, int armyMissile, int airforceJet, int airforceCopter, int navySubmarine, int navyCarrier){
+	public Team(string emblem, int worker0, int loader5, int excavator6, int dumper8, int excavator2_9, int train10, int mine13){
 		this.rank = 0;
 		this.emblem = emblem;
-		this.worker0 = armySquad;
-		this.loader5 = armyTank;
-		this.excavator6 = armyMissile;
-		this.dumper8 = airforceJet;
-		this.excavator2_9 = airforceCopter;
-		this.train10 = navySubmarine;
-		this.mine13 = navyCarrier;
+		this.worker0 = worker0;
+		this.loader5 = loader5;
+		this.excavator6 = excavator6;
+		this.dumper8 = dumper8;
+		this.excavator2_9 = excavator2_9;
+		this.train10 = train10;
+		this.mine13 = mine13;
 		this.points = 0;
 	
 	}
 
-	public void setStaticData(string emblem, int armySquad, int armyTank, int armyMissile, int airforceJet, int airforceCopter, int navySubmarine, int navyCarrier){
+	public void setStaticData(string emblem, int worker0, int loader5, int excavator6, int dumper8, int excavator2_9, int train10, int mine13){
 		this.emblem = emblem;
-		this.worker0 = armySquad;
-		this.loader5 = armyTank;
-		this.excavator6 = armyMissile;
-		this.dumper8 = airforceJet;
-		this.excavator2_9 = airforceCopter;
-		this.train10 = navySubmarine;
-		this.mine13 = navyCarrier;
+		this.worker0 = worker0;
+		this.loader5 = loader5;
+		this.excavator6 = excavator6;
+		this.dumper8 = dumper8;
+		this.excavator2_9 = excavator2_9;
+		this.train10 = train10;
+		this.mine13 = mine13;
 	}
 
 	/// <summary>
