@@ -99,10 +99,10 @@ public class SceneController : MvcBehaviour
     {
         if (DataManager.instance.data.totalCoins < 9.9e9)
         {
-            DataManager.instance.data.totalCoins += (double)coinsPerFrame;
+            DataManager.instance.data.totalCoins += coinsPerFrame;
             // Whole seconds left on the level timer; once below one second the level ends.
-            int a = (int)(App.view.sceneView.currentLevelSlider.maxValue - App.view.sceneView.currentLevelSlider.value);
-            if (a > 0)
+            int secondsLeft = (int)(App.view.sceneView.currentLevelSlider.maxValue - App.view.sceneView.currentLevelSlider.value);
+            if (secondsLeft > 0)
             {
                 App.view.sceneView._Update();
             }
