@@ -93,9 +93,9 @@ public static class StaticData{
         // points.
         DataManager.instance.data.userIndex = DataManager.instance.data.teams.IndexOf(team4);
 
-        // Five matches totalTeams and the length of EMBLEMS; the string.Empty from the
-        // constructors is replaced here.
-        for (int i=0; i< 5; i++)
+        // totalTeams, five, is also the length of EMBLEMS; the string.Empty from the constructors
+        // is replaced here.
+        for (int i=0; i< Data.totalTeams; i++)
         {
             DataManager.instance.data.teams[i].emblem = StaticData.EMBLEMS[i];
         }

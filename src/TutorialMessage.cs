@@ -7,8 +7,7 @@ public class TutorialMessage : MonoBehaviour {
 
     void Awake() {
         // Missing key reads as 0, so the message is removed unless the flag is exactly 1.
-        int x = PlayerPrefs.GetInt("tutorial");
-        if (x == 1) {
+        if (PlayerPrefs.GetInt("tutorial") == 1) {
             closeButton.onClick.AddListener(() => { close(); });
         } else {
             Destroy(gameObject);
