@@ -56,10 +56,10 @@ public class MachineView : MvcBehaviour
             int index = i;
             // Clears old listeners first so repeated populate() calls never stack several buy or
             // sell handlers on one button.
-            obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Buy").gameObject.gameObject.transform.GetComponent<Button>().onClick.RemoveAllListeners();
-            obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Buy").gameObject.gameObject.transform.GetComponent<Button>().onClick.AddListener(() => App.controller.machine.buyArmyUnit(index));
-            obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Sell").gameObject.gameObject.transform.GetComponent<Button>().onClick.RemoveAllListeners();
-            obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Sell").gameObject.gameObject.transform.GetComponent<Button>().onClick.AddListener(() => App.controller.machine.sellArmyUnit(index));
+            obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Buy").gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
+            obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Buy").gameObject.GetComponent<Button>().onClick.AddListener(() => App.controller.machine.buyArmyUnit(index));
+            obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Sell").gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
+            obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Sell").gameObject.GetComponent<Button>().onClick.AddListener(() => App.controller.machine.sellArmyUnit(index));
             // Every unit at or past lockedEquipmentIndex is drawn greyed; units below it are drawn
             // in full colour. The test uses the index alone, not the unit's locked flag.
             if (i >= DataManager.instance.data.lockedEquipmentIndex)
@@ -108,9 +108,9 @@ public class MachineView : MvcBehaviour
         obj.gameObject.transform.Find("Price").gameObject.transform.Find("Text").gameObject.GetComponent<Text>().text = MyUtils.toString(unit.price);
         // Copied for the same reason as in populate: each lambda must hold its own index.
         int index = i;
-        obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Buy").gameObject.gameObject.transform.GetComponent<Button>().onClick.RemoveAllListeners();
-        obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Buy").gameObject.gameObject.transform.GetComponent<Button>().onClick.AddListener(() => App.controller.machine.buyArmyUnit(index));
-        obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Sell").gameObject.gameObject.transform.GetComponent<Button>().onClick.RemoveAllListeners();
-        obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Sell").gameObject.gameObject.transform.GetComponent<Button>().onClick.AddListener(() => App.controller.machine.sellArmyUnit(index));
+        obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Buy").gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
+        obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Buy").gameObject.GetComponent<Button>().onClick.AddListener(() => App.controller.machine.buyArmyUnit(index));
+        obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Sell").gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
+        obj.gameObject.transform.Find("Buy Sell").gameObject.transform.Find("Sell").gameObject.GetComponent<Button>().onClick.AddListener(() => App.controller.machine.sellArmyUnit(index));
     }
 }
